@@ -68,6 +68,9 @@ namespace Dbasic {
 					if (System.Environment.OSVersion.Platform != PlatformID.WinCE)
 						cPPC = "false";
 				}
+				// Mono gives "file:/dir": five characters are removed there, and cPPC stays.
+				if (b4pdir.StartsWith("file:/"))
+					b4pdir = b4pdir.Remove(0, 5);
 				var__main_args = args;
 				initialize();
 				_globals();
@@ -357,7 +360,7 @@ namespace Dbasic {
 				if (htControls["__main_formlib1"] != null) {
 					CEnhancedObject.htShemotAzamim.Remove(htControls["__main_formlib1"]);
 				};
-				__main_formlib1 = new FormLib.FormLib(CEnhancedObject.GetControlStringOrRef("main", "CyvoVikLauncher"), this);
+				__main_formlib1 = new FormLib.FormLib(CEnhancedObject.GetControlStringOrRef("main", "GenyLauncher"), this);
 				htControls["__main_formlib1"] = __main_formlib1;
 				CEnhancedObject.htShemotAzamim[__main_formlib1] = "__main_formlib1";
 				__main_formlib1.FullScreen(bool.Parse(cPPC.ToLower(cul)));
@@ -372,7 +375,7 @@ namespace Dbasic {
 				__main_ofrm = new Door.Object(bool.Parse("false".ToLower(cul)));
 				htControls["__main_ofrm"] = __main_ofrm;
 				CEnhancedObject.htShemotAzamim[__main_ofrm] = "__main_ofrm";
-				__main_ofrm.FromControl(CEnhancedObject.GetControlStringOrRef("main", "CyvoVikLauncher"));
+				__main_ofrm.FromControl(CEnhancedObject.GetControlStringOrRef("main", "GenyLauncher"));
 				__main_ofrm.SetProperty("TopMost", "true");
 				if (htControls["__main_reg"] != null) {
 					CEnhancedObject.htShemotAzamim.Remove(htControls["__main_reg"]);
