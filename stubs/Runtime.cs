@@ -59,7 +59,7 @@ namespace Dbasic.EnhancedControls {
 			}
 		}
 	}
-	public class CEnhancedForm : Form, IEnhancedControl {
+	public class CEnhancedForm : Form {
 		public b4p b4p;
 		public string name;
 		public Graphics graphics;
@@ -80,11 +80,8 @@ namespace Dbasic.EnhancedControls {
 		public void AddEvents() {
 			b4p.CEnhancedObject.AddEvents(this, name);
 		}
-		public void AddRunTimeEvent(string eventName, string subName) {
-			b4p.CEnhancedObject.AddRunTimeEvent(this, name, eventName, subName);
-		}
 	}
-	public class CEnhancedImage : PictureBox, IEnhancedControl {
+	public class CEnhancedImage : PictureBox {
 		private b4p b4p;
 		public string name;
 		public CEnhancedImage(b4p b4p) {
@@ -100,12 +97,9 @@ namespace Dbasic.EnhancedControls {
 		public void AddEvents() {
 			b4p.CEnhancedObject.AddEvents(this, name);
 		}
-		public void AddRunTimeEvent(string eventName, string subName) {
-			b4p.CEnhancedObject.AddRunTimeEvent(this, name, eventName, subName);
-		}
 	}
 	// A transparent image button draws no face: it is a hit area over the form's background art.
-	public class CEnhancedImageButton : Control, IEnhancedControl {
+	public class CEnhancedImageButton : Control {
 		private b4p b4p;
 		public string name;
 		public string imageMode;
@@ -119,9 +113,6 @@ namespace Dbasic.EnhancedControls {
 		public void AddEvents() {
 			b4p.CEnhancedObject.AddEvents(this, name);
 		}
-		public void AddRunTimeEvent(string eventName, string subName) {
-			b4p.CEnhancedObject.AddRunTimeEvent(this, name, eventName, subName);
-		}
 	}
 	public class CEnhancedLabel : Label {
 		public string name;
@@ -131,7 +122,7 @@ namespace Dbasic.EnhancedControls {
 			set { if (value) BackColor = Color.Transparent; }
 		}
 	}
-	public class CEnhancedTimer : Timer, IEnhancedControl {
+	public class CEnhancedTimer : Timer {
 		private b4p b4p;
 		public string name;
 		public CEnhancedTimer(b4p b4p) {
@@ -139,9 +130,6 @@ namespace Dbasic.EnhancedControls {
 		}
 		public void AddEvents() {
 			b4p.CEnhancedObject.AddEvents(this, name);
-		}
-		public void AddRunTimeEvent(string eventName, string subName) {
-			b4p.CEnhancedObject.AddRunTimeEvent(this, name, eventName, subName);
 		}
 	}
 }

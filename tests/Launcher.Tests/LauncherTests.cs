@@ -108,29 +108,19 @@ public class LauncherTests : IDisposable {
 		Assert.True(Ctl("imageprogress").Visible);
 	}
 
-	[Fact]
-	public void J2_FastCountdownStartsAndroid() {
+	[Theory]
+	[InlineData(1, "Booting Android")]
+	[InlineData(0, "Booting Windows")]
+	public void J2_FastCountdownStartsTheDefaultSystem(int autoBootAndroid, string status) {
 		string ran = Phone("moviNAND", "");
 		Set("FastBootEnabled", 1);
-		Set("AutoBootAndroid", 1);
+		Set("AutoBootAndroid", autoBootAndroid);
 		Stopwatch clock = Stopwatch.StartNew();
 		Start();
 		Ended(10000);
 		Assert.InRange(clock.Elapsed.TotalSeconds, 3, 7);
-		Assert.True(File.Exists(ran));
-		Assert.Equal("Booting Android", Status);
-	}
-
-	[Fact]
-	public void J2_FastCountdownStartsWindows() {
-		string ran = Phone("moviNAND", "");
-		Set("FastBootEnabled", 1);
-		Stopwatch clock = Stopwatch.StartNew();
-		Start();
-		Ended(10000);
-		Assert.InRange(clock.Elapsed.TotalSeconds, 3, 7);
-		Assert.False(File.Exists(ran));
-		Assert.Equal("Booting Windows", Status);
+		Assert.Equal(autoBootAndroid == 1, File.Exists(ran));
+		Assert.Equal(status, Status);
 	}
 
 	[Fact]
