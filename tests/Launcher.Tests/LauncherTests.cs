@@ -66,7 +66,7 @@ public class LauncherTests : IDisposable {
 			form = Application.OpenForms.OfType<CEnhancedForm>().FirstOrDefault();
 		}
 		// Done once app_start has ended and the message loop runs.
-		Assert.True(form.BeginInvoke(new Action(() => { })).AsyncWaitHandle.WaitOne(Limit), "an error box is open");
+		Returned(form.BeginInvoke(new Action(() => { })));
 	}
 
 	Control Ctl(string name) {
@@ -86,9 +86,13 @@ public class LauncherTests : IDisposable {
 		return form.BeginInvoke(new Action(() => OnClick.Invoke(control, new object[] { EventArgs.Empty })));
 	}
 
-	// A click whose sub opens an error box does not return, and fails the test.
+	// A call on the form's thread whose sub opens an error box does not return, and fails the test.
+	static void Returned(IAsyncResult call) {
+		Assert.True(call.AsyncWaitHandle.WaitOne(Limit), "an error box is open");
+	}
+
 	void Click(string name) {
-		Assert.True(Post(name).AsyncWaitHandle.WaitOne(Limit), "an error box is open");
+		Returned(Post(name));
 	}
 
 	void Ended(int limit = Limit) {
@@ -241,7 +245,7 @@ public class LauncherTests : IDisposable {
 		try {
 			IAsyncResult click = Post("btnfastboot");
 			Answer("Yes");
-			Assert.True(click.AsyncWaitHandle.WaitOne(Limit));
+			Returned(click);
 			Assert.True(Timer.Enabled);
 			Post("btnfastboot");
 			Answer("No");
