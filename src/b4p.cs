@@ -590,11 +590,11 @@ namespace Dbasic {
 			try {
 				__main_imageprogress.Visible = bool.Parse("false".ToLower(cul));
 				__main_androidexistcheck();
-				__main_reg.RootKey(unchecked((uint)-2147483647));
-				bootandroidenabled = Other.GetStringFromObject(__main_reg.GetValue(var__main_key, "AutoBootAndroid"));
-				// This button only starts Android when Android is the saved default. Otherwise the
-				// click just hides the progress and rechecks the loader.
-				if (LCompareEqual(bootandroidenabled, "1")) {
+				bootandroidenabled = __main_btnbootandroid.Enabled.ToString(cul).ToLower(cul);
+				// The loader check above leaves this button enabled only when the loader is found,
+				// so Android starts whatever the saved default. Otherwise the click just hides the
+				// progress, and the check has stopped the countdown.
+				if (LCompareEqual(bootandroidenabled, "true")) {
 					__main_bootandroid();
 					if (mainForm != null) {
 						mainForm.Close();

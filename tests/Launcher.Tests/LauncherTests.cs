@@ -182,18 +182,20 @@ public class LauncherTests : IDisposable {
 	}
 
 	[Fact]
-	public void J8_BootAndroidNowOnlyWhenAndroidIsTheDefault() {
+	public void J8_BootAndroidNowWhenTheLoaderIsFound() {
 		string ran = Phone("moviNAND", "");
 		Start();
+		File.Delete(Path.Combine(Path.GetDirectoryName(ran), "haret.exe"));
 		Click("btnbootandroid");
 		Assert.False(Ctl("imageprogress").Visible);
+		Assert.False(Timer.Enabled);
 		Assert.True(thread.IsAlive);
-		Assert.False(File.Exists(ran));
-		Set("AutoBootAndroid", 1);
+		Phone("moviNAND", "");
 		Click("btnbootandroid");
 		Ended();
 		Assert.Equal("Booting Android", Status);
 		Assert.True(File.Exists(ran));
+		Assert.Equal(0, Get("AutoBootAndroid"));
 	}
 
 	// The check and the launch both take the loader from where the settings say.
