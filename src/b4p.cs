@@ -420,7 +420,7 @@ namespace Dbasic {
 				}
 				__main_imgandroiddisable.MyBitmap = Other.GetBitmapFromString((b4pdir + "\\androiddisable.jpg"));
 				// The loader check runs before the countdown starts. If the loader is missing, it
-				// rewrites AutoBootEnabled, but the local autoenable copy read above still decides
+				// stops the countdown, but the local autoenable copy read above still decides
 				// whether the timer starts on this run.
 				__main_androidexistcheck();
 				if (LCompareEqual(autoenable, "1")) {
@@ -493,7 +493,7 @@ namespace Dbasic {
 					// countdown, so an automatic start never tries a missing loader.
 					__main_disableandroidboot();
 					bootandroidenabled = "0";
-					__main_reg.SetDWordValue(var__main_key, "AutoBootEnabled", int.Parse(bootandroidenabled, cul));
+					__main_reg.SetDWordValue(var__main_key, "AutoBootAndroid", int.Parse(bootandroidenabled, cul));
 				}
 				return "";
 			} catch (Exception exc) {

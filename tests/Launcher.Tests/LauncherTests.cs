@@ -226,7 +226,7 @@ public class LauncherTests : IDisposable {
 		Assert.False(Ctl("imgradioandroid").Visible);
 		Assert.True(Ctl("imgandroiddisable").Visible);
 		Assert.Equal(0, Get("AutoBootAndroid"));
-		Assert.Equal(0, Get("AutoBootEnabled"));
+		Assert.Equal(1, Get("AutoBootEnabled"));
 		Click("imgandroiddisable");
 		Assert.False(Timer.Enabled);
 		Phone("moviNAND", "");
