@@ -1,5 +1,5 @@
-// The launcher's jobs (J1 to J10 of the plan), run as Main runs it: new b4p(args) on its own
-// thread, its controls clicked on the form's thread. The README's test command points HOME and
+// The launcher's jobs, run as Main runs it: new b4p(args) on its own thread, its controls
+// clicked on the form's thread. The README's test command points HOME and
 // MONO_REGISTRY_PATH at fresh folders, so the registry here is a temporary one.
 using System;
 using System.Diagnostics;
@@ -100,7 +100,7 @@ public class LauncherTests : IDisposable {
 	}
 
 	[Fact]
-	public void J1_StartSeedsTheSettingsAndStartsTheCountdown() {
+	public void StartSeedsTheSettingsAndStartsTheCountdown() {
 		Phone("moviNAND", "");
 		Start();
 		Assert.Equal(1, Get("AutoBootEnabled"));
@@ -115,7 +115,7 @@ public class LauncherTests : IDisposable {
 	[Theory]
 	[InlineData(1, "Booting Android")]
 	[InlineData(0, "Booting Windows")]
-	public void J2_FastCountdownStartsTheDefaultSystem(int autoBootAndroid, string status) {
+	public void FastCountdownStartsTheDefaultSystem(int autoBootAndroid, string status) {
 		string ran = Phone("moviNAND", "");
 		Set("FastBootEnabled", 1);
 		Set("AutoBootAndroid", autoBootAndroid);
@@ -128,7 +128,7 @@ public class LauncherTests : IDisposable {
 	}
 
 	[Fact]
-	public void J3_AutoStartOffClearsFastStartAndStopsTheCountdown() {
+	public void AutoStartOffClearsFastStartAndStopsTheCountdown() {
 		Phone("moviNAND", "");
 		Set("FastBootEnabled", 1);
 		Start();
@@ -142,7 +142,7 @@ public class LauncherTests : IDisposable {
 	}
 
 	[Fact]
-	public void J4_FastStartTurnsOnOnlyWhileAutoStartIsOn() {
+	public void FastStartTurnsOnOnlyWhileAutoStartIsOn() {
 		Phone("moviNAND", "");
 		Start();
 		Click("btnfastboot");
@@ -156,7 +156,7 @@ public class LauncherTests : IDisposable {
 	}
 
 	[Fact]
-	public void J5_J6_DefaultSystemFromTheButtonsAndTheRadios() {
+	public void DefaultSystemFromTheButtonsAndTheRadios() {
 		Phone("moviNAND", "");
 		Set("AutoBootEnabled", 0);
 		Start();
@@ -171,7 +171,7 @@ public class LauncherTests : IDisposable {
 	}
 
 	[Fact]
-	public void J7_BootWindowsNow() {
+	public void BootWindowsNow() {
 		Phone("moviNAND", "");
 		Start();
 		Click("btnbootwindows");
@@ -182,7 +182,7 @@ public class LauncherTests : IDisposable {
 	}
 
 	[Fact]
-	public void J8_BootAndroidNowWhenTheLoaderIsFound() {
+	public void BootAndroidNowWhenTheLoaderIsFound() {
 		string ran = Phone("moviNAND", "");
 		Start();
 		File.Delete(Path.Combine(Path.GetDirectoryName(ran), "haret.exe"));
@@ -217,7 +217,7 @@ public class LauncherTests : IDisposable {
 	}
 
 	[Fact]
-	public void J9_LoaderCheck() {
+	public void TheLoaderCheckDisablesAndEnablesAndroid() {
 		Set("AutoBootAndroid", 1);
 		Start();
 		Assert.Equal("Android missing", Status);
@@ -239,7 +239,7 @@ public class LauncherTests : IDisposable {
 	}
 
 	[Fact]
-	public void J10_AnErrorPausesTheTimerAndAsks() {
+	public void AnErrorPausesTheTimerAndAsks() {
 		Phone("moviNAND", "");
 		Start();
 		string image = Path.Combine(form.b4p.b4pdir, "checkbtn-on.jpg");
