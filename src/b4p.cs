@@ -226,7 +226,6 @@ namespace Dbasic {
 		}
 		private string __main_bootandroid() {
 			string __return_value = "";
-			String __intentvar45 = "";
 			String start = "";
 			String sto = "";
 			String star = "";
@@ -350,7 +349,6 @@ namespace Dbasic {
 			};
 		}
 		private string __main_app_start() {
-			string __return_value = "";
 			String fastenabled = "";
 			String autoenable = "";
 			String autobootandroid = "";
@@ -448,12 +446,10 @@ namespace Dbasic {
 			};
 		}
 		private string __main_androidexistcheck() {
-			string __return_value = "";
 			String start = "";
 			String sto = "";
 			String star = "";
 			String existcheck = "";
-			String bootandroidenabled = "";
 			try {
 				__main_reg.RootKey(unchecked((uint)-2147483647));
 				// The settings key is read under one root key, then the root is switched for the
@@ -476,11 +472,11 @@ namespace Dbasic {
 					// Path.Combine returns the second argument alone when it is rooted, as this
 					// leading backslash makes it. So b4pdir takes no part and the loader is looked
 					// up under the storage folder from the registry.
-					if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "\\" + start + "\\Android\\haret.exe")).ToString(cul).ToLower(cul) == "true") {
+					if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "\\" + start + "\\Android\\haret.exe"))) {
 						existcheck = "1";
 					};
 				} else {
-					if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "\\" + start + "\\haret.exe")).ToString(cul).ToLower(cul) == "true") {
+					if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "\\" + start + "\\haret.exe"))) {
 						existcheck = "1";
 					};
 				}
@@ -492,8 +488,7 @@ namespace Dbasic {
 					// The disable path also moves the default back to Windows and stops the
 					// countdown, so an automatic start never tries a missing loader.
 					__main_disableandroidboot();
-					bootandroidenabled = "0";
-					__main_reg.SetDWordValue(var__main_key, "AutoBootAndroid", int.Parse(bootandroidenabled, cul));
+					__main_reg.SetDWordValue(var__main_key, "AutoBootAndroid", 0);
 				}
 				return "";
 			} catch (Exception exc) {
@@ -586,15 +581,13 @@ namespace Dbasic {
 		}
 		private string __main_btnbootandroid_click() {
 			string __return_value = "";
-			String bootandroidenabled = "";
 			try {
 				__main_imageprogress.Visible = bool.Parse("false".ToLower(cul));
 				__main_androidexistcheck();
-				bootandroidenabled = __main_btnbootandroid.Enabled.ToString(cul).ToLower(cul);
 				// The loader check above leaves this button enabled only when the loader is found,
 				// so Android starts whatever the saved default. Otherwise the click just hides the
 				// progress, and the check has stopped the countdown.
-				if (LCompareEqual(bootandroidenabled, "true")) {
+				if (__main_btnbootandroid.Enabled) {
 					__main_bootandroid();
 					if (mainForm != null) {
 						mainForm.Close();
