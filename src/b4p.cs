@@ -233,7 +233,7 @@ namespace Dbasic {
 				// TopMost is dropped first so the launched program's window is not hidden behind
 				// this form.
 				__main_ofrm.SetProperty("TopMost", "false");
-				__main_timer1.Enabled = bool.Parse("false".ToLower(cul));
+				__main_timer1.Enabled = false;
 				__main_labelstatus.Text = "Booting Android";
 				// The same storage and folder rules as androidexistcheck build the launch path.
 				// Keep the two in step.
@@ -263,14 +263,14 @@ namespace Dbasic {
 		}
 		private string __main_disableandroidboot() {
 			try {
-				__main_btnbootandroid.Enabled = bool.Parse("false".ToLower(cul));
-				__main_btnautoandroid.Enabled = bool.Parse("false".ToLower(cul));
-				__main_imgradioandroid.Enabled = bool.Parse("false".ToLower(cul));
-				__main_imgradioandroid.Visible = bool.Parse("false".ToLower(cul));
-				__main_imgandroiddisable.Visible = bool.Parse("true".ToLower(cul));
+				__main_btnbootandroid.Enabled = false;
+				__main_btnautoandroid.Enabled = false;
+				__main_imgradioandroid.Enabled = false;
+				__main_imgradioandroid.Visible = false;
+				__main_imgandroiddisable.Visible = true;
 				__main_radiowindowsenable();
-				__main_timer1.Enabled = bool.Parse("false".ToLower(cul));
-				__main_imageprogress.Visible = bool.Parse("false".ToLower(cul));
+				__main_timer1.Enabled = false;
+				__main_imageprogress.Visible = false;
 				__main_labelstatus.Text = "Android missing";
 				return "";
 			} catch (Exception exc) {
@@ -300,8 +300,8 @@ namespace Dbasic {
 					// fast start only shortens the auto countdown.
 					__main_imgcheckauto.MyBitmap = Other.GetBitmapFromString((b4pdir + "\\checkbtn-off.jpg"));
 					__main_reg.SetDWordValue(var__main_key, "AutoBootEnabled", 0);
-					__main_timer1.Enabled = bool.Parse("false".ToLower(cul));
-					__main_imageprogress.Visible = bool.Parse("false".ToLower(cul));
+					__main_timer1.Enabled = false;
+					__main_imageprogress.Visible = false;
 					__main_labelstatus.Text = "";
 					__main_imgcheckfast.MyBitmap = Other.GetBitmapFromString((b4pdir + "\\checkbtn-off.jpg"));
 					__main_reg.SetDWordValue(var__main_key, "FastBootEnabled", 0);
@@ -332,11 +332,11 @@ namespace Dbasic {
 		}
 		private string __main_enableandroidboot() {
 			try {
-				__main_btnbootandroid.Enabled = bool.Parse("true".ToLower(cul));
-				__main_btnautoandroid.Enabled = bool.Parse("true".ToLower(cul));
-				__main_imgradioandroid.Enabled = bool.Parse("true".ToLower(cul));
-				__main_imgradioandroid.Visible = bool.Parse("true".ToLower(cul));
-				__main_imgandroiddisable.Visible = bool.Parse("false".ToLower(cul));
+				__main_btnbootandroid.Enabled = true;
+				__main_btnautoandroid.Enabled = true;
+				__main_imgradioandroid.Enabled = true;
+				__main_imgradioandroid.Visible = true;
+				__main_imgandroiddisable.Visible = false;
 				// The status only changes when it shows the missing message, so "Booting ..." or
 				// other text is left alone.
 				if (LCompareEqual(__main_labelstatus.Text, "Android missing")) {
@@ -370,7 +370,7 @@ namespace Dbasic {
 				};
 				// This wraps the launcher form so TopMost can be set by property name. bootwindows
 				// and bootandroid later clear it.
-				__main_ofrm = new Door.Object(bool.Parse("false".ToLower(cul)));
+				__main_ofrm = new Door.Object(false);
 				htControls["__main_ofrm"] = __main_ofrm;
 				CEnhancedObject.htShemotAzamim[__main_ofrm] = "__main_ofrm";
 				__main_ofrm.FromControl(CEnhancedObject.GetControlStringOrRef("main", "GenyLauncher"));
@@ -426,7 +426,7 @@ namespace Dbasic {
 					// The tick interval is one second, so the count is the number of seconds
 					// before the default system starts. This replaces the 500 set in initialize.
 					__main_timer1.Interval = 1000;
-					__main_timer1.Enabled = bool.Parse("true".ToLower(cul));
+					__main_timer1.Enabled = true;
 					if (LCompareEqual(var__main_n, "3")) {
 						// The count "3" needs a zero pad to match the tick's frame names
 						// ("runcc_progress-03.bmp"). The two-digit default "10" is used as is
@@ -435,7 +435,7 @@ namespace Dbasic {
 					}else {
 						__main_imageprogress.MyBitmap = Other.GetBitmapFromString((b4pdir + "\\runcc_progress-" + var__main_n + ".bmp"));
 					}
-					__main_imageprogress.Visible = bool.Parse("true".ToLower(cul));
+					__main_imageprogress.Visible = true;
 				}else {
 					__main_imgcheckauto.MyBitmap = Other.GetBitmapFromString((b4pdir + "\\checkbtn-off.jpg"));
 				}
@@ -509,8 +509,8 @@ namespace Dbasic {
 				if (LCompareEqual(fastenabled, "1")) {
 					__main_imgcheckfast.MyBitmap = Other.GetBitmapFromString((b4pdir + "\\checkbtn-off.jpg"));
 					__main_reg.SetDWordValue(var__main_key, "FastBootEnabled", 0);
-					__main_timer1.Enabled = bool.Parse("false".ToLower(cul));
-					__main_imageprogress.Visible = bool.Parse("false".ToLower(cul));
+					__main_timer1.Enabled = false;
+					__main_imageprogress.Visible = false;
 					__main_labelstatus.Text = "";
 				}else if (LCompareEqual(autoenbl, "1")) {
 					__main_imgcheckfast.MyBitmap = Other.GetBitmapFromString((b4pdir + "\\checkbtn-on.jpg"));
@@ -582,7 +582,7 @@ namespace Dbasic {
 		private string __main_btnbootandroid_click() {
 			string __return_value = "";
 			try {
-				__main_imageprogress.Visible = bool.Parse("false".ToLower(cul));
+				__main_imageprogress.Visible = false;
 				__main_androidexistcheck();
 				// The loader check above leaves this button enabled only when the loader is found,
 				// so Android starts whatever the saved default. Otherwise the click just hides the
@@ -621,7 +621,7 @@ namespace Dbasic {
 		}
 		private string __main_btnbootwindows_click() {
 			try {
-				__main_imageprogress.Visible = bool.Parse("false".ToLower(cul));
+				__main_imageprogress.Visible = false;
 				__main_bootwindows();
 				if (mainForm != null) {
 					mainForm.Close();
@@ -637,7 +637,7 @@ namespace Dbasic {
 		private string __main_bootwindows() {
 			try {
 				__main_ofrm.SetProperty("TopMost", "false");
-				__main_timer1.Enabled = bool.Parse("false".ToLower(cul));
+				__main_timer1.Enabled = false;
 				__main_labelstatus.Text = "Booting Windows";
 				return "";
 			} catch (Exception exc) {
