@@ -237,10 +237,10 @@ namespace Dbasic {
 				__main_labelstatus.Text = "Booting Android";
 				// The same storage and folder rules as androidexistcheck build the launch path.
 				// Keep the two in step.
-				__main_reg.RootKey(unchecked((uint)-2147483647));
+				__main_reg.RootKey(0x80000001);
 				sto = __main_reg.GetInt(var__main_key, "StorageBootMode").ToString(cul);
 				star = __main_reg.GetInt(var__main_key, "AndroidBootFolder").ToString(cul);
-				__main_reg.RootKey(unchecked((uint)-2147483646));
+				__main_reg.RootKey(0x80000002);
 				if (LCompareEqual(sto, "1")) {
 					start = __main_reg.GetString(var__main_keysdmemory, "Folder");
 				}else {
@@ -291,7 +291,7 @@ namespace Dbasic {
 			String autoenbl;
 			autoenbl = "";
 			try {
-				__main_reg.RootKey(unchecked((uint)-2147483647));
+				__main_reg.RootKey(0x80000001);
 				autoenbl = Other.GetStringFromObject(__main_reg.GetValue(var__main_key, "AutoBootEnabled"));
 				// An empty AutoBootEnabled counts as off here, because LCompareEqual treats "" as
 				// "0". A click then turns it on.
@@ -319,10 +319,10 @@ namespace Dbasic {
 			try {
 				// The root is set again before the write because other subs may leave the registry
 				// object on a different root.
-				__main_reg.RootKey(unchecked((uint)-2147483647));
+				__main_reg.RootKey(0x80000001);
 				__main_imgradiowm.MyBitmap = Other.GetBitmapFromString((b4pdir + "\\radiobtn-on.jpg"));
 				__main_imgradioandroid.MyBitmap = Other.GetBitmapFromString((b4pdir + "\\radiobtn-off.jpg"));
-				__main_reg.RootKey(unchecked((uint)-2147483647));
+				__main_reg.RootKey(0x80000001);
 				__main_reg.SetDWordValue(var__main_key, "AutoBootAndroid", 0);
 				return "";
 			} catch (Exception exc) {
@@ -381,7 +381,7 @@ namespace Dbasic {
 				__main_reg = new Registry.Registry();
 				htControls["__main_reg"] = __main_reg;
 				CEnhancedObject.htShemotAzamim[__main_reg] = "__main_reg";
-				__main_reg.RootKey(unchecked((uint)-2147483647));
+				__main_reg.RootKey(0x80000001);
 				autoenable = Other.GetStringFromObject(__main_reg.GetValue(var__main_key, "AutoBootEnabled"));
 				fastenabled = Other.GetStringFromObject(__main_reg.GetValue(var__main_key, "FastBootEnabled"));
 				autobootandroid = Other.GetStringFromObject(__main_reg.GetValue(var__main_key, "AutoBootAndroid"));
@@ -451,13 +451,13 @@ namespace Dbasic {
 			String star = "";
 			String existcheck = "";
 			try {
-				__main_reg.RootKey(unchecked((uint)-2147483647));
+				__main_reg.RootKey(0x80000001);
 				// The settings key is read under one root key, then the root is switched for the
 				// storage profile reads. The RootKey call must come before each group of reads,
 				// because the registry object keeps the last root set.
 				sto = __main_reg.GetInt(var__main_key, "StorageBootMode").ToString(cul);
 				star = __main_reg.GetInt(var__main_key, "AndroidBootFolder").ToString(cul);
-				__main_reg.RootKey(unchecked((uint)-2147483646));
+				__main_reg.RootKey(0x80000002);
 				// StorageBootMode 1 selects the SD memory profile folder. Any other value,
 				// including a missing one read as 0, selects the NAND profile.
 				if (LCompareEqual(sto, "1")) {
@@ -501,7 +501,7 @@ namespace Dbasic {
 			String fastenabled = "";
 			String autoenbl = "";
 			try {
-				__main_reg.RootKey(unchecked((uint)-2147483647));
+				__main_reg.RootKey(0x80000001);
 				autoenbl = Other.GetStringFromObject(__main_reg.GetValue(var__main_key, "AutoBootEnabled"));
 				fastenabled = Other.GetStringFromObject(__main_reg.GetValue(var__main_key, "FastBootEnabled"));
 				// The fast-start toggle turns on only while auto start is on. Turning it off also
@@ -551,7 +551,7 @@ namespace Dbasic {
 				// At zero the saved choice picks the system. Then the form is closed, or the
 				// program is closed if there is no main form, so the timer cannot fire again.
 				if (LCompareEqual(var__main_n, "0")) {
-					__main_reg.RootKey(unchecked((uint)-2147483647));
+					__main_reg.RootKey(0x80000001);
 					bootandroidenabled = Other.GetStringFromObject(__main_reg.GetValue(var__main_key, "AutoBootAndroid"));
 					// The "-0" prefix plus a one-digit count names the frame, so a count of 0
 					// loads "runcc_progress-00.bmp". This only works while the count stays below
@@ -674,10 +674,10 @@ namespace Dbasic {
 		}
 		private string __main_radioandroidenable() {
 			try {
-				__main_reg.RootKey(unchecked((uint)-2147483647));
+				__main_reg.RootKey(0x80000001);
 				__main_imgradiowm.MyBitmap = Other.GetBitmapFromString((b4pdir + "\\radiobtn-off.jpg"));
 				__main_imgradioandroid.MyBitmap = Other.GetBitmapFromString((b4pdir + "\\radiobtn-on.jpg"));
-				__main_reg.RootKey(unchecked((uint)-2147483647));
+				__main_reg.RootKey(0x80000001);
 				__main_reg.SetDWordValue(var__main_key, "AutoBootAndroid", 1);
 				return "";
 			} catch (Exception exc) {
