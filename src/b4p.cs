@@ -226,9 +226,9 @@ namespace Dbasic {
 		}
 		private string __main_bootandroid() {
 			string __return_value = "";
-			String start = "";
-			String sto = "";
-			String star = "";
+			String storagefolder = "";
+			String storagebootmode = "";
+			String androidbootfolder = "";
 			try {
 				// TopMost is dropped first so the launched program's window is not hidden behind
 				// this form.
@@ -238,18 +238,18 @@ namespace Dbasic {
 				// The same storage and folder rules as androidexistcheck build the launch path.
 				// Keep the two in step.
 				__main_reg.RootKey(0x80000001);
-				sto = __main_reg.GetInt(var__main_key, "StorageBootMode").ToString(cul);
-				star = __main_reg.GetInt(var__main_key, "AndroidBootFolder").ToString(cul);
+				storagebootmode = __main_reg.GetInt(var__main_key, "StorageBootMode").ToString(cul);
+				androidbootfolder = __main_reg.GetInt(var__main_key, "AndroidBootFolder").ToString(cul);
 				__main_reg.RootKey(0x80000002);
-				if (LCompareEqual(sto, "1")) {
-					start = __main_reg.GetString(var__main_keysdmemory, "Folder");
+				if (LCompareEqual(storagebootmode, "1")) {
+					storagefolder = __main_reg.GetString(var__main_keysdmemory, "Folder");
 				}else {
-					start = __main_reg.GetString(var__main_keynand, "Folder");
+					storagefolder = __main_reg.GetString(var__main_keynand, "Folder");
 				}
-				if (LCompareEqual(star, "1")) {
-					Other.Shell("\\" + start + "\\Android\\haret.exe", "");
+				if (LCompareEqual(androidbootfolder, "1")) {
+					Other.Shell("\\" + storagefolder + "\\Android\\haret.exe", "");
 				}else {
-					Other.Shell("\\" + start + "\\haret.exe", "");
+					Other.Shell("\\" + storagefolder + "\\haret.exe", "");
 				}
 				// This one-second pause runs before the caller closes the form, giving the
 				// launched process time to start.
@@ -446,37 +446,37 @@ namespace Dbasic {
 			};
 		}
 		private string __main_androidexistcheck() {
-			String start = "";
-			String sto = "";
-			String star = "";
+			String storagefolder = "";
+			String storagebootmode = "";
+			String androidbootfolder = "";
 			String existcheck = "";
 			try {
 				__main_reg.RootKey(0x80000001);
 				// The settings key is read under one root key, then the root is switched for the
 				// storage profile reads. The RootKey call must come before each group of reads,
 				// because the registry object keeps the last root set.
-				sto = __main_reg.GetInt(var__main_key, "StorageBootMode").ToString(cul);
-				star = __main_reg.GetInt(var__main_key, "AndroidBootFolder").ToString(cul);
+				storagebootmode = __main_reg.GetInt(var__main_key, "StorageBootMode").ToString(cul);
+				androidbootfolder = __main_reg.GetInt(var__main_key, "AndroidBootFolder").ToString(cul);
 				__main_reg.RootKey(0x80000002);
 				// StorageBootMode 1 selects the SD memory profile folder. Any other value,
 				// including a missing one read as 0, selects the NAND profile.
-				if (LCompareEqual(sto, "1")) {
-					start = __main_reg.GetString(var__main_keysdmemory, "Folder");
+				if (LCompareEqual(storagebootmode, "1")) {
+					storagefolder = __main_reg.GetString(var__main_keysdmemory, "Folder");
 				}else {
-					start = __main_reg.GetString(var__main_keynand, "Folder");
+					storagefolder = __main_reg.GetString(var__main_keynand, "Folder");
 				}
 				// AndroidBootFolder 1 means the loader sits in an Android subfolder of the storage
 				// root. Otherwise it sits in the root itself. bootandroid must build the same path
 				// so the check and the launch agree.
-				if (LCompareEqual(star, "1")) {
+				if (LCompareEqual(androidbootfolder, "1")) {
 					// Path.Combine returns the second argument alone when it is rooted, as this
 					// leading backslash makes it. So b4pdir takes no part and the loader is looked
 					// up under the storage folder from the registry.
-					if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "\\" + start + "\\Android\\haret.exe"))) {
+					if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "\\" + storagefolder + "\\Android\\haret.exe"))) {
 						existcheck = "1";
 					};
 				} else {
-					if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "\\" + start + "\\haret.exe"))) {
+					if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "\\" + storagefolder + "\\haret.exe"))) {
 						existcheck = "1";
 					};
 				}
