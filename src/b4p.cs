@@ -480,11 +480,10 @@ namespace Dbasic {
 						existcheck = "1";
 					};
 				}
-				// Both branches cover every case: a found loader enables the Android controls, and
-				// anything else disables them.
+				// A found loader enables the Android controls, and anything else disables them.
 				if (LCompareEqual(existcheck, "1")) {
 					__main_enableandroidboot();
-				}else if ((!LCompareEqual(existcheck, "1"))) {
+				}else {
 					// The disable path also moves the default back to Windows and stops the
 					// countdown, so an automatic start never tries a missing loader.
 					__main_disableandroidboot();
